@@ -1,0 +1,33 @@
+using System.Collections;
+using UnityEngine;
+
+public class Wybuch : MonoBehaviour {
+    public float czas;
+    public float rozmiar;
+
+    public virtual void Start() {
+        czas *= 0.5f;
+        transform.localScale = new Vector2(0.5f, 0.5f);
+        StartCoroutine(Zniszcz());
+        int losuj = Random.Range(0, 360);
+        var rotation = transform.rotation;
+        rotation.z = losuj;
+        transform.rotation = rotation;
+    }
+
+    public virtual void Update() {
+        float temp = transform.localScale.x + rozmiar * Time.timeScale;
+        Vector3 wartosc = transform.localScale;
+        wartosc.x = temp;
+        transform.localScale = wartosc;
+        temp = transform.localScale.y + rozmiar * Time.timeScale;
+        wartosc = transform.localScale;
+        wartosc.y = temp;
+        transform.localScale = wartosc;
+    }
+
+    public virtual IEnumerator Zniszcz() {
+        yield return new WaitForSeconds(czas);
+        Destroy(gameObject);
+    }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public partial class WybuchArmatni : MonoBehaviour {
+    public virtual void Start() {
+        gameObject.name = "Pocisk";
+        float temp = 0.85f - Vector2.Distance(transform.position, GameObject.Find("Kamera").transform.position) * 0.03f;
+        if (temp > 0) ((Audio) transform.Find("eksplozja").GetComponent(typeof(Audio))).Wlacz(temp);
+        StartCoroutine(Zniszcz());
+    }
+
+    public virtual void Update() {
+        float temp = transform.localScale.x + 0.24f * Time.timeScale;
+        Vector3 wartosc = transform.localScale;
+        wartosc.x = temp;
+        transform.localScale = wartosc;
+        temp = transform.localScale.y + 0.24f * Time.timeScale;
+        wartosc = transform.localScale;
+        wartosc.y = temp;
+        transform.localScale = wartosc;
+    }
+
+    public virtual void OnCollisionEnter2D(Collision2D other) {
+        if (other.gameObject.tag == "Untagged" || other.gameObject.tag == gameObject.tag || other.gameObject.name == "Pocisk") return;
+        ((AI) other.gameObject.GetComponent(typeof(AI))).ZaatakowanyArmata();
+    }
+}
