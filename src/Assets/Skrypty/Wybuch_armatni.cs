@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public partial class WybuchArmatni : MonoBehaviour {
@@ -22,5 +23,10 @@ public partial class WybuchArmatni : MonoBehaviour {
     public virtual void OnCollisionEnter2D(Collision2D other) {
         if (other.gameObject.tag == "Untagged" || other.gameObject.tag == gameObject.tag || other.gameObject.name == "Pocisk") return;
         ((AI) other.gameObject.GetComponent(typeof(AI))).ZaatakowanyArmata();
+    }
+
+    public virtual IEnumerator Zniszcz() {
+        yield return new WaitForSeconds(0.3f);
+        Destroy(gameObject);
     }
 }
