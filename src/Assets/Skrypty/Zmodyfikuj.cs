@@ -7,7 +7,7 @@ public class Zmodyfikuj : MonoBehaviour {
     private bool wrogi;
 
     public virtual void Start() {
-        rodzic = (Wieza) transform.parent.GetComponent(typeof(Wieza));
+        rodzic = (Wieza) transform.root.GetComponent(typeof(Wieza));
         wrogi = rodzic.wrogi;
     }
 
