@@ -29,5 +29,13 @@ static class Gra
 		}
 	}
 
+	// Budowa jak gracz: młotek, ikona budynku, miejsce na polu.
+	public static void Zbuduj(string ikona, float x, float y)
+	{
+		Dotknij("Mlotek");
+		Dotknij("Ikony(Clone)/" + ikona);
+		Gracz.Dotknij(x, y);
+	}
+
 	public static string Tekst(string nazwa) => GameObject.Find(nazwa).guiText.text;
 }
