@@ -234,7 +234,7 @@ public static class Plansza
 		GameObject przyciski = Prefab("IkonyWiez", "EditorOnly");
 		for (int i = 1; i < 4; i++)
 		{
-			GameObject p = Obiekt(nazwy[i], przyciski.transform, i * 1.2f - 2.4f, 1.5f);
+			GameObject p = Obiekt(nazwy[i].Substring(5), przyciski.transform, i * 1.2f - 2.4f, 1.5f);
 			p.AddComponent<BoxCollider2D>();
 			Zmodyfikuj z = p.AddComponent<Zmodyfikuj>();
 			z.liczba = i;

@@ -16,23 +16,39 @@ static class Gra
 		Gracz.Uruchom();
 	}
 
-	public static void Dotknij(string nazwa)
+	public static void Dotknij(string nazwa) => Dotknij(GameObject.Find(nazwa));
+
+	// Obiekt pola poza ekranem: najpierw przeciągnięcie kamery do niego.
+	public static void Dotknij(GameObject g)
 	{
-		GameObject g = GameObject.Find(nazwa);
 		Vector3 p = g.transform.position;
-		if (g.GetComponent<GUIElement>()) Gracz.Dotknij(p.x * Screen.width, p.y * Screen.height);
-		else
+		if (g.GetComponent<GUIElement>())
 		{
-			Camera k = Camera.main;
-			Vector3 c = k.transform.position;
-			Gracz.Dotknij(((p.x - c.x) / (2 * k.orthographicSize * k.aspect) + 0.5f) * Screen.width, ((p.y - c.y) / (2 * k.orthographicSize) + 0.5f) * Screen.height);
+			Gracz.Dotknij(p.x * Screen.width, p.y * Screen.height);
+			return;
 		}
+		Camera k = Camera.main;
+		if (System.Math.Abs(p.x - k.transform.position.x) > 7) Gracz.Przeciagnij((k.transform.position.x - p.x) / 0.03f);
+		p = g.transform.position;
+		Vector3 c = k.transform.position;
+		Gracz.Dotknij(((p.x - c.x) / (2 * k.orthographicSize * k.aspect) + 0.5f) * Screen.width, ((p.y - c.y) / (2 * k.orthographicSize) + 0.5f) * Screen.height);
 	}
+
+	// Pierwsza jednostka strony, na którą czeka się najwyżej dany czas.
+	public static AI Jednostka(bool wrogi, float sekundy = 40)
+	{
+		for (float t = 0; t < sekundy; t += Gracz.Klatka, Gracz.Klatki(1))
+			foreach (GameObject g in GameObject.FindGameObjectsWithTag(wrogi ? "Wrog" : "Player"))
+				if (g.GetComponent<AI>() && g.GetComponent<AI>().liczba >= 0 && g.GetComponent<AI>().liczba <= 6) return g.GetComponent<AI>();
+		return null;
+	}
+
+	public static Panel Panel => GameObject.Find("Panel").GetComponent<Panel>();
 
 	// Budowa jak gracz: młotek, ikona budynku, miejsce na polu.
 	public static void Zbuduj(string ikona, float x, float y)
 	{
-		Dotknij("Mlotek");
+		if (!GameObject.Find("Ikony(Clone)")) Dotknij("Mlotek");
 		Dotknij("Ikony(Clone)/" + ikona);
 		Gracz.Dotknij(x, y);
 	}
