@@ -18,7 +18,6 @@ static class Gra
 
 	public static void Dotknij(string nazwa) => Dotknij(GameObject.Find(nazwa));
 
-	// Obiekt pola poza ekranem: najpierw przeciągnięcie kamery do niego.
 	public static void Dotknij(GameObject g)
 	{
 		Vector3 p = g.transform.position;
@@ -28,11 +27,12 @@ static class Gra
 			return;
 		}
 		Camera k = Camera.main;
-		if (System.Math.Abs(p.x - k.transform.position.x) > 7) Gracz.Przeciagnij((k.transform.position.x - p.x) / 0.03f);
-		p = g.transform.position;
 		Vector3 c = k.transform.position;
 		Gracz.Dotknij(((p.x - c.x) / (2 * k.orthographicSize * k.aspect) + 0.5f) * Screen.width, ((p.y - c.y) / (2 * k.orthographicSize) + 0.5f) * Screen.height);
 	}
+
+	// Przeciągnięcie kamery nad obiekt pola (przy czasie 0,5).
+	public static void Przewin(GameObject g) => Gracz.Przeciagnij((Camera.main.transform.position.x - g.transform.position.x) / 0.03f);
 
 	// Pierwsza jednostka strony, na którą czeka się najwyżej dany czas.
 	public static AI Jednostka(bool wrogi, float sekundy = 40)
