@@ -117,6 +117,8 @@ public class BudowaTesty
 	[Fact]
 	public void WiezaZwiadowczaPokazujePrzyciskiIZamieniaSieNaWiezePoZaplacie()
 	{
+		var bledy = new System.IO.StringWriter();
+		System.Console.SetError(bledy);
 		Graj(3, 130, 20);
 		Gra.Zbuduj("Zwiadowcza", 640, 400);
 		Gra.Dotknij("WiezaZwiadowcza(Clone)");
@@ -132,5 +134,6 @@ public class BudowaTesty
 		Assert.Equal(60, Gra.Panel.zloto);
 		Assert.Null(GameObject.Find("WiezaZwiadowcza(Clone)"));
 		Assert.NotNull(GameObject.Find("WiezaStraznicza(Clone)"));
+		Assert.Equal("", bledy.ToString());
 	}
 }

@@ -65,7 +65,6 @@ namespace UnityEngine
 	public class Collider2D : Behaviour
 	{
 		public bool isTrigger { get; set; }
-		internal virtual bool Zawiera(Vector2 p, Vector2 polowa) => false;
 	}
 
 	// Prostokąt size × localScale wokół położenia, bez obrotu.
@@ -73,7 +72,7 @@ namespace UnityEngine
 	{
 		public Vector2 size { get; set; } = new Vector2(1, 1);
 		internal Vector2 Polowa => new Vector2(Math.Abs(size.x * transform.localScale.x) / 2, Math.Abs(size.y * transform.localScale.y) / 2);
-		internal override bool Zawiera(Vector2 p, Vector2 polowa)
+		internal bool Zawiera(Vector2 p, Vector2 polowa)
 		{
 			Vector3 s = transform.position;
 			return Math.Abs(p.x - s.x) <= Polowa.x + polowa.x && Math.Abs(p.y - s.y) <= Polowa.y + polowa.y;
@@ -97,7 +96,7 @@ namespace UnityEngine
 		// Pierwszy włączony zderzacz, w którym leży punkt.
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
 		{
-			foreach (Collider2D k in Host.Aktywne<Collider2D>())
+			foreach (BoxCollider2D k in Host.Aktywne<BoxCollider2D>())
 				if (k.enabled && k.Zawiera(origin, Vector2.zero)) return new RaycastHit2D { collider = k };
 			return new RaycastHit2D();
 		}

@@ -106,7 +106,7 @@ namespace UnityEngine
 		public const float Infinity = float.PositiveInfinity;
 		public const float Rad2Deg = (float)(180 / Math.PI);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
-		public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
+		public static float Round(float f) => (float)Math.Round(f);
 		public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
 	}
 

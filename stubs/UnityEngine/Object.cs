@@ -36,7 +36,6 @@ namespace UnityEngine
 						if (pole.GetValue(o) is Object wartosc && kopie.TryGetValue(wartosc, out Object nowa)) pole.SetValue(o, nowa);
 			kopia.name = zrodlo.name + "(Clone)";
 			kopia.SetActive(true);
-			kopia.transform.parent = null;
 			kopia.transform.position = position;
 			kopia.transform.rotation = rotation;
 			return (T)kopie[original];
