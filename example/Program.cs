@@ -19,15 +19,15 @@ public static class Program
 			string[] s = linia.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (s.Length == 0) continue;
 			if (s[0] == "esc") Gracz.Escape();
-			else if (s[0] == "drag" && s.Length == 2) Gracz.Przeciagnij(Liczba(s[1]));
-			else if (s[0] == "wait" && s.Length == 2) Gracz.Czekaj(Liczba(s[1]));
-			else if (s.Length == 2) Gracz.Dotknij(Liczba(s[0]), Liczba(s[1]));
+			else if (s[0] == "drag" && s.Length == 2 && Liczba(s[1], out float dx)) Gracz.Przeciagnij(dx);
+			else if (s[0] == "wait" && s.Length == 2 && Liczba(s[1], out float sekundy)) Gracz.Czekaj(sekundy);
+			else if (s.Length == 2 && Liczba(s[0], out float x) && Liczba(s[1], out float y)) Gracz.Dotknij(x, y);
 			else Console.Error.WriteLine("Nieznane polecenie: " + linia);
 			Wypisz();
 		}
 	}
 
-	static float Liczba(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+	static bool Liczba(string s, out float f) => float.TryParse(s, CultureInfo.InvariantCulture, out f);
 
 	static void Wypisz()
 	{

@@ -27,7 +27,8 @@ public class AI : MonoBehaviour
 	float x; //Zmienna używana przy tworzeniu jednostek przez baraki;
 	Panel panel;
 	bool zamrozony;
-	int obrazenia = 1; //Energia ataku jednostek i budynków;
+	bool martwy; //Czy śmierć została już obsłużona (kilka trafień w jednej klatce);
+	float obrazenia = 1; //Energia ataku jednostek i budynków;
 	SI si;
 	
 	public void Start () 
@@ -36,13 +37,13 @@ public class AI : MonoBehaviour
 		{
 		zdrowie = zdrowie + (zdrowie * PlayerPrefs.GetFloat("zdrowie")); 
 		pancerz = pancerz - (pancerz * PlayerPrefs.GetFloat("pancerz"));
-		obrazenia = (int)(obrazenia + obrazenia * (float)PlayerPrefs.GetInt("poziom") * 0.016f);
+		obrazenia = obrazenia + obrazenia * (float)PlayerPrefs.GetInt("poziom") * 0.016f;
 		}
 		if(wrogi == true) //Zwiększenie statystyk ataku wroga;
 		{
 		zdrowie = zdrowie + (zdrowie * (float)PlayerPrefs.GetInt("poziom") * 0.04f);
 		pancerz = pancerz - (pancerz * (float)PlayerPrefs.GetInt("poziom") * 0.01f); 
-		obrazenia = (int)(obrazenia + obrazenia * PlayerPrefs.GetFloat("obrazenia")); 
+		obrazenia = obrazenia + obrazenia * PlayerPrefs.GetFloat("obrazenia"); 
 		si = (SI)GameObject.Find("Panel").GetComponent(typeof(SI));
 		}
 	
@@ -77,7 +78,7 @@ public class AI : MonoBehaviour
 			{
 				wrogaBaza = GameObject.Find("Baza").transform;
 				cel = transform.rotation;
-				cel.z = 180;
+				cel *= Quaternion.Euler(0, 0, 180);
 				transform.rotation = cel;
 			}
 			if(liczba == 5) clone = (GameObject)Instantiate(GameObject.Find("Audio/dzialoStrzal1"),Vector2.zero, Quaternion.identity);
@@ -315,6 +316,8 @@ public class AI : MonoBehaviour
 	//Obsługa śmierci;
 	public void Zgon()
 	{
+		if(martwy) return;
+		martwy = true;
 		Panel pan = (Panel)GameObject.Find("Panel").GetComponent(typeof(Panel));
 		if(wrogi == true) Punkty(); //Dodanie punktów doświadczenia do konta gracza;
 		
@@ -359,8 +362,8 @@ public class AI : MonoBehaviour
 			if(wrogi == false) side = 0.35f;
 			if(wrogi == true) side = -0.35f;
 			Instantiate(wybuch, new Vector3(transform.position.x + side, transform.position.y + height, -0.02f), Quaternion.identity);
-			Instantiate(pocisk, new Vector3(transform.position.x + side, transform.position.y + height, -0.01f), Quaternion.identity);
-			((Pocisk)pocisk.gameObject.GetComponent(typeof(Pocisk))).Strzelec();
+			GameObject clone = (GameObject)Instantiate(pocisk, new Vector3(transform.position.x + side, transform.position.y + height, -0.01f), Quaternion.identity);
+			((Pocisk)clone.GetComponent(typeof(Pocisk))).Strzelec();
 			((Audio)transform.Find("dzialoStrzal1(Clone)").GetComponent(typeof(Audio))).Wlacz(volume);
 		}
 		if(liczba == 3)
@@ -368,9 +371,9 @@ public class AI : MonoBehaviour
 			height = 0.09f;
 			if(wrogi == false) side = 0.13f;
 			if(wrogi == true) side = -0.13f;
-			Instantiate(kula, new Vector3(transform.position.x + side, transform.position.y + height, -0.01f), Quaternion.identity);
-			((Pocisk)kula.gameObject.GetComponent(typeof(Pocisk))).Czarownik();
-			kula.transform.localScale = new Vector2(0.6f,0.6f);
+			GameObject clone = (GameObject)Instantiate(kula, new Vector3(transform.position.x + side, transform.position.y + height, -0.01f), Quaternion.identity);
+			((Pocisk)clone.GetComponent(typeof(Pocisk))).Czarownik();
+			clone.transform.localScale = new Vector2(0.6f,0.6f);
 			((Audio)transform.Find("kulaOgnia(Clone)").GetComponent(typeof(Audio))).Wlacz(volume);
 		}
 		if(liczba == 4)
@@ -379,8 +382,8 @@ public class AI : MonoBehaviour
 			if(wrogi == false) side = 0.84f;
 			if(wrogi == true) side = -0.84f;
 			Instantiate(wybuch, new Vector3(transform.position.x + side, transform.position.y + height, -0.02f), Quaternion.identity);
-			Instantiate(kulaArmatnia, new Vector3(transform.position.x + side, transform.position.y + height, -0.01f), Quaternion.identity);
-			((Pocisk)kulaArmatnia.gameObject.GetComponent(typeof(Pocisk))).Armata();
+			GameObject clone = (GameObject)Instantiate(kulaArmatnia, new Vector3(transform.position.x + side, transform.position.y + height, -0.01f), Quaternion.identity);
+			((Pocisk)clone.GetComponent(typeof(Pocisk))).Armata();
 			((Audio)transform.Find("dzialoStrzal3(Clone)").GetComponent(typeof(Audio))).Wlacz(volume);
 		}
 		if(liczba == 6)
@@ -388,8 +391,8 @@ public class AI : MonoBehaviour
 		height = 0.5f;
 			if(wrogi == false) side = 0.427f;
 			if(wrogi == true) side = -0.427f;
-			Instantiate(miotacz, new Vector3(transform.position.x + side, transform.position.y + height, -0.03f), Quaternion.identity);
-			((Pocisk)miotacz.gameObject.GetComponent(typeof(Pocisk))).Czolg();
+			GameObject clone = (GameObject)Instantiate(miotacz, new Vector3(transform.position.x + side, transform.position.y + height, -0.03f), Quaternion.identity);
+			((Pocisk)clone.GetComponent(typeof(Pocisk))).Czolg();
 			((Audio)transform.Find("kulaOgnia2(Clone)").GetComponent(typeof(Audio))).Wlacz(volume);
 		}
 	}

@@ -34,7 +34,7 @@ public class BitwaTesty
 		Gra.Wczytaj(1);
 		PlayerPrefs.SetFloat("zdrowie", 0.2f);
 		PlayerPrefs.SetFloat("pancerz", 0.5f);
-		PlayerPrefs.SetFloat("obrazenia", 1);
+		PlayerPrefs.SetFloat("obrazenia", 0.5f);
 		Gracz.Uruchom();
 		Gra.Dotknij("Menu(Clone)/Graj");
 		Gra.Zbuduj("Piechur", 400, 650);
@@ -48,8 +48,8 @@ public class BitwaTesty
 		Assert.Equal(0.9306f, wrog.pancerz, 3);
 		for (int i = 0; i < 3000 && nasz.zdrowie == 18; i++) Gracz.Klatki(1);
 		// Obrażenia mnoży współczynnik obrazenia trafionego: etap u gracza, ulepszenie u komputera.
-		Assert.Equal(18 - 5 * 0.47f, nasz.zdrowie, 3);
-		Assert.Equal(15.6f - 5 * 2 * 0.9306f, wrog.zdrowie, 3);
+		Assert.Equal(18 - 5 * 1.016f * 0.47f, nasz.zdrowie, 3);
+		Assert.Equal(15.6f - 5 * 1.5f * 0.9306f, wrog.zdrowie, 3);
 		for (int i = 0; i < 500 && wrog; i++) Gracz.Klatki(1);
 		Assert.False(wrog);
 		Assert.Equal(6, PlayerPrefs.GetInt("punkty"));
@@ -77,6 +77,10 @@ public class BitwaTesty
 		Gra.Dotknij("WiezaZwiadowcza(Clone)");
 		Gra.Dotknij("Magiczna");
 		Transform wieza = GameObject.Find("WiezaMagiczna(Clone)").transform;
+		Pocisk kula = null;
+		for (int i = 0; i < 5000 && !kula; i++, Gracz.Klatki(1))
+			foreach (Pocisk p in Object.FindObjectsOfType<Pocisk>()) if (p.speed == 17) kula = p;
+		Assert.Equal(1.2f, kula.transform.localScale.x);
 		float strata = PierwszeObrazenia(out AI cel);
 		Assert.Equal(15, strata, 3);
 		Assert.True(Vector2.Distance(cel.transform.position, wieza.position) <= 6 + 17 * 0.4f);

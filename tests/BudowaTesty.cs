@@ -42,7 +42,8 @@ public class BudowaTesty
 		Assert.Equal("3/20", Gra.Tekst("Mieso"));
 		Gra.Dotknij("Ikony(Clone)/Piechur");
 		Assert.Equal("First end building!", Gra.Tekst("Komunikat"));
-		Gracz.Dotknij(400, 400);
+		Gra.DwaPalce(new Vector2(400, 400), new Vector2(900, 400));
+		Assert.Equal(1, Gra.Ile("BudynekGracza"));
 		GameObject koszary = GameObject.Find("BudynekGracza");
 		Assert.Equal(Camera.main.ScreenToWorldPoint(new Vector3(400, 400)).x, koszary.transform.position.x, 3);
 		Gra.Panel.zloto = 10000;

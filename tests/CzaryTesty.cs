@@ -64,7 +64,9 @@ public class CzaryTesty
 		Gra.Dotknij("Ksiega");
 		AI wrog = Gra.Jednostka(true);
 		Gra.Przewin(wrog.gameObject);
-		Czar("Zamrozenie", wrog.gameObject);
+		Gra.Dotknij("IkonyMagia(Clone)/Zamrozenie");
+		Gra.DwaPalce(Gra.Punkt(wrog.gameObject), new Vector2(1000, 600));
+		Assert.Equal(1, Gra.Ile("CzarZamrozenie(Clone)"));
 		Assert.Equal("36", Gra.Tekst("Czar1"));
 		Vector3 p = wrog.transform.position;
 		Gracz.Czekaj(4);

@@ -20,16 +20,29 @@ static class Gra
 
 	public static void Dotknij(GameObject g)
 	{
+		Vector2 p = Punkt(g);
+		Gracz.Dotknij(p.x, p.y);
+	}
+
+	// Punkt ekranu, w którym widać obiekt.
+	public static Vector2 Punkt(GameObject g)
+	{
 		Vector3 p = g.transform.position;
-		if (g.GetComponent<GUIElement>())
-		{
-			Gracz.Dotknij(p.x * Screen.width, p.y * Screen.height);
-			return;
-		}
+		if (g.GetComponent<GUIElement>()) return new Vector2(p.x * Screen.width, p.y * Screen.height);
 		Camera k = Camera.main;
 		Vector3 c = k.transform.position;
-		Gracz.Dotknij(((p.x - c.x) / (2 * k.orthographicSize * k.aspect) + 0.5f) * Screen.width, ((p.y - c.y) / (2 * k.orthographicSize) + 0.5f) * Screen.height);
+		return new Vector2(((p.x - c.x) / (2 * k.orthographicSize * k.aspect) + 0.5f) * Screen.width, ((p.y - c.y) / (2 * k.orthographicSize) + 0.5f) * Screen.height);
 	}
+
+	// Dwa palce dotykają ekranu w tej samej klatce.
+	public static void DwaPalce(Vector2 a, Vector2 b)
+	{
+		Host.SetInput(new[] { new Touch { position = a, phase = TouchPhase.Began }, new Touch { position = b, phase = TouchPhase.Began } });
+		Gracz.Klatki(2);
+	}
+
+	// Ile obiektów sceny nosi tę nazwę.
+	public static int Ile(string nazwa) => System.Array.FindAll(Object.FindObjectsOfType<Transform>(), t => t.name == nazwa).Length;
 
 	// Przeciągnięcie kamery nad obiekt pola (przy czasie 0,5).
 	public static void Przewin(GameObject g) => Gracz.Przeciagnij((Camera.main.transform.position.x - g.transform.position.x) / 0.03f);

@@ -30,18 +30,21 @@ public class an : MonoBehaviour
 				{
 					liczba ++;
 					Samouczek();
+					continue; //jedno dotkniecie to jeden krok
 				}
 
 				if((liczba == 9 && GameObject.Find("Mlotek").guiTexture.HitTest(touch.position) && liczba == 9))
 				{
 					liczba ++;
 					Samouczek();
+					continue;
 				}
 
 				if(liczba == 10 && GameObject.Find("Ikony(Clone)/Piechur").guiTexture.HitTest(touch.position))
 				{
 					liczba ++;
 					Samouczek();
+					continue;
 				}
 
 				if(liczba == 14 || liczba == 15)
@@ -49,12 +52,14 @@ public class an : MonoBehaviour
 				{
 					liczba ++;
 					Samouczek();
+					continue;
 				}
 
 				if(liczba == 16 && GameObject.Find("IkonyMagia(Clone)/Strzala").guiTexture.HitTest(touch.position))
 				{
 					liczba ++;
 					Samouczek();
+					continue;
 				}
 
 				if(liczba == 17)

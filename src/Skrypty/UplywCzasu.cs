@@ -17,7 +17,7 @@ public class UplywCzasu : MonoBehaviour
 			{
 				Vector3 wPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position);
 				RaycastHit2D hit = Physics2D.Raycast(wPos, Vector2.zero);
-				if(hit.collider != null && hit.collider.gameObject == gameObject)
+				if(hit.collider != null && hit.collider.gameObject == gameObject && zakonczono && Input.GetTouch(i).phase == TouchPhase.Began)
 					StartCoroutine(Zmien());
 			}
 

@@ -269,7 +269,7 @@ public class Informacje : MonoBehaviour
 			}
 			hp = (int)(hp + hp*PlayerPrefs.GetFloat("zdrowie")); //wybrane zdrowie + ulepszenia/kupienia na nowo
 			pancerz = (int)(pancerz - pancerz*PlayerPrefs.GetFloat("pancerz")); //wybrany pancerz mniej ulepszenia/kupienia na nowo
-			dmg = (int)(dmg + dmg*pancerz*PlayerPrefs.GetFloat("obrazenia")); //wybrane obrazenia + procetn armory przeciwnika * ulepszenia/kupienia na nowo
+			dmg = (int)(dmg + dmg*PlayerPrefs.GetFloat("obrazenia")); //wybrane obrazenia + obrazenia * ulepszenia/kupienia na nowo
 			tekst.text = nazwa+"\nHealth: "+hp+"\nArmor: "+pancerz+"\nDamage: "+dmg+ //wyswietlanie textu jednostki
 					"\nAttack Speed: "+cena1+"\nMovment Speed: "+cena2+"\nAbilities:\n"+umiejeteczka;
 		}

@@ -66,7 +66,7 @@ public class Interfejs : MonoBehaviour
 	}
 	public void Budowanie(){
 		int ilosc = Input.touchCount; //jezeli aktualne klikanie na ekran
-		for(int i = 0; i < ilosc; i++){
+		for(int i = 0; i < ilosc && ukonczono; i++){
 			
 			Vector3 dotyk = Input.GetTouch(i).position;
 			if((dotyk.x > 90) && (dotyk.y > 90)){
@@ -89,7 +89,7 @@ public class Interfejs : MonoBehaviour
 	}	
 	public void RzucZaklecie(){
 		int ilosc = Input.touchCount; //jezeli aktualne klikanie na ekran
-		for(int i = 0; i < ilosc; i++){
+		for(int i = 0; i < ilosc && ukonczono; i++){
 			Vector3 dotyk = Input.GetTouch(i).position;
 			if((dotyk.x > 90) && (dotyk.y > 90)){
 				Vector3 pozycja = Camera.main.ScreenToWorldPoint(dotyk); //ustawia pozycje czaru na ekranie

@@ -100,9 +100,9 @@ public class Wieza : MonoBehaviour {
         }
         if (wrogi) posX *= -1;
 
-        Instantiate(pocisk, new Vector3(transform.position.x + posX, transform.position.y + posY, -0.01f), Quaternion.identity);
-        pocisk.transform.localScale = transform.localScale;
-        Pocisk obiekt = (Pocisk) pocisk.gameObject.GetComponent(typeof(Pocisk));
+        GameObject strzal = Instantiate(pocisk, new Vector3(transform.position.x + posX, transform.position.y + posY, -0.01f), Quaternion.identity);
+        strzal.transform.localScale = transform.localScale;
+        Pocisk obiekt = (Pocisk) strzal.GetComponent(typeof(Pocisk));
         if (liczba == 2) obiekt.WiezaM();
         if (liczba == 3) obiekt.Armata();
         yield return new WaitForSeconds(predkoscAtaku);

@@ -11,7 +11,7 @@ public class Wybuch : MonoBehaviour {
         StartCoroutine(Zniszcz());
         int losuj = Random.Range(0, 360);
         var rotation = transform.rotation;
-        rotation.z = losuj;
+        rotation *= Quaternion.Euler(0, 0, losuj);
         transform.rotation = rotation;
     }
 

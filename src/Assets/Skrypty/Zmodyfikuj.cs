@@ -17,7 +17,7 @@ public class Zmodyfikuj : MonoBehaviour {
             for (int i = 0; i < licznik; i++) {
                 var rayPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position);
                 RaycastHit2D info = Physics2D.Raycast(rayPos, Vector2.zero);
-                if (info.collider != null && info.collider.gameObject == gameObject) Buduj();
+                if (info.collider != null && info.collider.gameObject == gameObject) { Buduj(); break; }
             }
         }
     }

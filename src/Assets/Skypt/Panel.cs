@@ -35,10 +35,10 @@ public class Panel : MonoBehaviour {
 	void Start () {
 		ukonczono = false; // w wypadku nie wyczyszczenia statycznej od poprzedniego poziomu
 		
-		Instantiate(mapa, new Vector3 (-28, 0, 5.1f),Quaternion.identity);
-		mapa.transform.localScale = new Vector2(-1.2f, 1.08f);
-		Instantiate(mapa, new Vector3 (28, 0, 5.1f),Quaternion.identity);
-		mapa.transform.localScale = new Vector2(1.2f, 1.08f);
+		GameObject polowa = Instantiate(mapa, new Vector3 (-28, 0, 5.1f),Quaternion.identity);
+		polowa.transform.localScale = new Vector2(-1.2f, 1.08f);
+		polowa = Instantiate(mapa, new Vector3 (28, 0, 5.1f),Quaternion.identity);
+		polowa.transform.localScale = new Vector2(1.2f, 1.08f);
 		
 		if(PlayerPrefs.GetInt("poziom") <= 1) {
 			int x = -35;

@@ -18,7 +18,7 @@ public class Pocisk : MonoBehaviour {
 			wrogaBaza = GameObject.Find("Baza").transform;
 			Quaternion rot = transform.rotation;
 			int euelar = 180;
-			rot.z = euelar;
+			rot *= Quaternion.Euler(0, 0, euelar);
 			transform.rotation = rot;
 		}
 		wrog = ZnajdzWroga();
