@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 
-public partial class WybuchArmatni : MonoBehaviour {
+public class WybuchArmatni : MonoBehaviour {
     public virtual void Start() {
         gameObject.name = "Pocisk";
         float temp = 0.85f - Vector2.Distance(transform.position, GameObject.Find("Kamera").transform.position) * 0.03f;
