@@ -89,9 +89,9 @@ public static class Plansza
 		si.dzialo = komputer.wieze[3];
 
 		GameObject samouczek = Obiekt("Samouczek", null, 0.5f, 0.75f);
-		an a = samouczek.AddComponent<an>();
-		a.tekst = samouczek.AddComponent<GUIText>();
-		a.kamera = kamera;
+		Samouczek skrypt = samouczek.AddComponent<Samouczek>();
+		skrypt.tekst = samouczek.AddComponent<GUIText>();
+		skrypt.kamera = kamera;
 
 		Ai(Obiekt("Baza", null, 0, 0, 0, "Player"), -1, false, 200, 20);
 		Ai(Obiekt("BazaWrog", null, 0, 0, 0, "Wrog"), -1, true, 200, 20);

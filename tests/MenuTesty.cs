@@ -162,9 +162,9 @@ public class MenuTesty
 		Gracz.Dotknij(700, 400);
 		Assert.Equal("", Gra.Tekst("Samouczek"));
 		Assert.Equal(0.5f, Time.timeScale);
-		Assert.Null(GameObject.Find("Samouczek").GetComponent<an>());
+		Assert.Null(GameObject.Find("Samouczek").GetComponent<Samouczek>());
 		Gra.Wczytaj(1);
-		Assert.Null(GameObject.Find("Samouczek").GetComponent<an>());
+		Assert.Null(GameObject.Find("Samouczek").GetComponent<Samouczek>());
 	}
 
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class an : MonoBehaviour
+public class Samouczek : MonoBehaviour
 {
 
 	public GUIText tekst;
@@ -12,7 +12,7 @@ public class an : MonoBehaviour
 	public virtual void Start ()
 	{
 		if(PlayerPrefs.GetInt("poziom") == 0)
-			Samouczek();
+			PokazKrok();
 		else 
 			Destroy(this);
 	}
@@ -20,8 +20,8 @@ public class an : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update ()
 	{
-		int liczba1 = Input.touchCount;
-		for (int i = 0; i < liczba1; i++) 
+		int ilosc = Input.touchCount;
+		for (int i = 0; i < ilosc; i++) 
 	{
 			Touch touch = Input.GetTouch(i);
 			if(touch.phase == TouchPhase.Began)
@@ -29,21 +29,21 @@ public class an : MonoBehaviour
 				if(liczba != 9 && liczba != 10 && liczba != 14 && liczba != 15 && liczba != 16  && liczba != 17)
 				{
 					liczba ++;
-					Samouczek();
+					PokazKrok();
 					continue; //jedno dotkniecie to jeden krok
 				}
 
-				if((liczba == 9 && GameObject.Find("Mlotek").guiTexture.HitTest(touch.position) && liczba == 9))
+				if(liczba == 9 && GameObject.Find("Mlotek").guiTexture.HitTest(touch.position))
 				{
 					liczba ++;
-					Samouczek();
+					PokazKrok();
 					continue;
 				}
 
 				if(liczba == 10 && GameObject.Find("Ikony(Clone)/Piechur").guiTexture.HitTest(touch.position))
 				{
 					liczba ++;
-					Samouczek();
+					PokazKrok();
 					continue;
 				}
 
@@ -51,14 +51,14 @@ public class an : MonoBehaviour
 				if(GameObject.Find("Ksiega").guiTexture.HitTest(touch.position))
 				{
 					liczba ++;
-					Samouczek();
+					PokazKrok();
 					continue;
 				}
 
 				if(liczba == 16 && GameObject.Find("IkonyMagia(Clone)/Strzala").guiTexture.HitTest(touch.position))
 				{
 					liczba ++;
-					Samouczek();
+					PokazKrok();
 					continue;
 				}
 
@@ -67,7 +67,7 @@ public class an : MonoBehaviour
 				if(touch.position.y > 90)
 				{
 					liczba ++;
-					Samouczek();
+					PokazKrok();
 				}
 
 			}
@@ -78,7 +78,7 @@ public class an : MonoBehaviour
 		Time.timeScale = 0;
 	}
 	
-	public virtual void Samouczek()
+	public virtual void PokazKrok()
 	{
 		Vector3 pozycja;
 
