@@ -37,17 +37,17 @@ public class AI : MonoBehaviour
 		{
 		zdrowie = zdrowie + (zdrowie * PlayerPrefs.GetFloat("zdrowie")); 
 		pancerz = pancerz - (pancerz * PlayerPrefs.GetFloat("pancerz"));
-		obrazenia = obrazenia + obrazenia * (float)PlayerPrefs.GetInt("poziom") * 0.016f;
+		obrazenia = obrazenia + obrazenia * PlayerPrefs.GetInt("poziom") * 0.016f;
 		}
 		if(wrogi == true) //Zwiększenie statystyk ataku wroga;
 		{
-		zdrowie = zdrowie + (zdrowie * (float)PlayerPrefs.GetInt("poziom") * 0.04f);
-		pancerz = pancerz - (pancerz * (float)PlayerPrefs.GetInt("poziom") * 0.01f); 
+		zdrowie = zdrowie + (zdrowie * PlayerPrefs.GetInt("poziom") * 0.04f);
+		pancerz = pancerz - (pancerz * PlayerPrefs.GetInt("poziom") * 0.01f); 
 		obrazenia = obrazenia + obrazenia * PlayerPrefs.GetFloat("obrazenia"); 
 		si = (SI)GameObject.Find("Panel").GetComponent(typeof(SI));
 		}
 	
-		if(!(pancerz >= 0.1f)) pancerz = 0.1f; //Pancerz nie może zmniejszyć obrażeń o 100%;
+		if(pancerz < 0.1f) pancerz = 0.1f; //Pancerz nie może zmniejszyć obrażeń o 100%;
 		GameObject clone = null;
 		
 		if(liczba > 6 || liczba <= -1) //Usunięcie budynków z pod chmur;
@@ -127,7 +127,7 @@ public class AI : MonoBehaviour
 		
 		if(liczba == -5 && wrogi == false)
 		{
-			Interfejs inter; inter = (Interfejs)GameObject.Find("Mlotek").GetComponent(typeof(Interfejs));
+			Interfejs inter = (Interfejs)GameObject.Find("Mlotek").GetComponent(typeof(Interfejs));
 			inter.wieze ++;
 		}
 	}
@@ -174,7 +174,7 @@ public class AI : MonoBehaviour
 		if(wrogi == false) wrogowie = GameObject.FindGameObjectsWithTag("Wrog");
 		else wrogowie = GameObject.FindGameObjectsWithTag("Player");
 		
-		GameObject stanyWroga = null;
+		GameObject najblizszy = null;
 		float minDist = Mathf.Infinity;
 		Vector3 pozycja = transform.position;
 		foreach(GameObject wrog in wrogowie)
@@ -185,11 +185,11 @@ public class AI : MonoBehaviour
 			float dist = diff.sqrMagnitude;
 			if(dist < minDist)
 			{
-				stanyWroga = wrog;
+				najblizszy = wrog;
 				minDist = dist;
 			}
 		}
-		return stanyWroga;
+		return najblizszy;
 	}
 	
 	public void FixedUpdate()
@@ -339,7 +339,7 @@ public class AI : MonoBehaviour
 		if(liczba > 6 || liczba <= -1) if(wrogi == true) si.budynki --;  //Budynki tworzy komputer;
 		if(liczba == -5 && wrogi == false)
 		{
-			Interfejs inter; inter = (Interfejs)GameObject.Find("Mlotek").GetComponent(typeof(Interfejs));
+			Interfejs inter = (Interfejs)GameObject.Find("Mlotek").GetComponent(typeof(Interfejs));
 			inter.wieze --;
 		}
 		
@@ -422,10 +422,8 @@ public class AI : MonoBehaviour
 			yield return new WaitForSeconds(5);
 			panel.zloto = panel.zloto + 15;
 			panel.Surowce();
-			((Panel)GameObject.Find("Panel").GetComponent(typeof(Panel))).Surowce();
-			int i = 0;
 			GameObject[] gracze = GameObject.FindGameObjectsWithTag("Player");
-			for(i = 0; i < gracze.Length; i ++) if(gracze[i].name == "BudynekGracza") ((AI)gracze[i].GetComponent(typeof(AI))).Trenuj();
+			for(int i = 0; i < gracze.Length; i ++) if(gracze[i].name == "BudynekGracza") ((AI)gracze[i].GetComponent(typeof(AI))).Trenuj();
 		}
 	}
 		public IEnumerator TworzJednostkiW() // Tworzenie jednostek komputera przez budynek serca drzewa;
@@ -435,9 +433,8 @@ public class AI : MonoBehaviour
 			yield return new WaitForSeconds(5);
 			si.zloto = si.zloto + (12 + PlayerPrefs.GetInt("poziom") * 0.4f);
 			si.drewno = si.drewno + (12 + PlayerPrefs.GetInt("poziom") * 0.4f);
-			int i = 0;
 			GameObject[] gracze = GameObject.FindGameObjectsWithTag("Wrog");
-			for(i = 0; i < gracze.Length; i ++) if(gracze[i].name == "BudynekWroga") ((AI)gracze[i].GetComponent(typeof(AI))).Trenuj();	
+			for(int i = 0; i < gracze.Length; i ++) if(gracze[i].name == "BudynekWroga") ((AI)gracze[i].GetComponent(typeof(AI))).Trenuj();	
 		}
 	}
 	
@@ -474,7 +471,7 @@ public class AI : MonoBehaviour
 		if(liczba == 2) punkty = 32;
 		if(liczba == 5) punkty = 18;
 		GUIText text = (GUIText)Instantiate(tekst, new Vector2(0.5f + (transform.position.x - kam.x)/ 18, 0.5f + (transform.position.y - kam.y)/ 10),Quaternion.identity);
-		text.guiText.text = "+" + punkty + "EXP";
+		text.text = "+" + punkty + "EXP";
 		punkty = punkty + PlayerPrefs.GetInt("punkty");
 		PlayerPrefs.SetInt("punkty", punkty);
 	}
@@ -488,58 +485,58 @@ public class AI : MonoBehaviour
 				if(losuj == 1) ((Audio)transform.Find("uderzenieMiecz(Clone)").GetComponent(typeof(Audio))).Wlacz(volume);
 				else ((Audio)transform.Find("uderzenieMiecz2(Clone)").GetComponent(typeof(Audio))).Wlacz(volume);
 			}
-			((Transform)transform.Find("R")).renderer.enabled = false; // koniec animacji ruchu i rozpoczęcie animacji ataku ciąg dalszy poniżej;
-			((Transform)transform.Find("R2")).renderer.enabled = true;
+			transform.Find("R").renderer.enabled = false; // koniec animacji ruchu i rozpoczęcie animacji ataku ciąg dalszy poniżej;
+			transform.Find("R2").renderer.enabled = true;
 			yield return new WaitForSeconds(0.035f);
-			((Transform)transform.Find("R2")).renderer.enabled = false;
-			((Transform)transform.Find("R3")).renderer.enabled = true;
+			transform.Find("R2").renderer.enabled = false;
+			transform.Find("R3").renderer.enabled = true;
 			yield return new WaitForSeconds(0.035f);
-			((Transform)transform.Find("R3")).renderer.enabled = false;
-			((Transform)transform.Find("R4")).renderer.enabled = true;
+			transform.Find("R3").renderer.enabled = false;
+			transform.Find("R4").renderer.enabled = true;
 			yield return new WaitForSeconds(0.06f);
-			((Transform)transform.Find("R4")).renderer.enabled = false;
-			((Transform)transform.Find("R3")).renderer.enabled = true;
+			transform.Find("R4").renderer.enabled = false;
+			transform.Find("R3").renderer.enabled = true;
 			yield return new WaitForSeconds(0.035f);
-			((Transform)transform.Find("R3")).renderer.enabled = false;
-			((Transform)transform.Find("R2")).renderer.enabled = true;
+			transform.Find("R3").renderer.enabled = false;
+			transform.Find("R2").renderer.enabled = true;
 			yield return new WaitForSeconds(0.035f);
-			((Transform)transform.Find("R2")).renderer.enabled = false;
-			((Transform)transform.Find("R")).renderer.enabled = true;
+			transform.Find("R2").renderer.enabled = false;
+			transform.Find("R").renderer.enabled = true;
 	}
 
 	public IEnumerator Ruch() // Animacja ruchu jednostek;
 	{
 		while(true)
 		{
-		((Transform)transform.Find("L")).renderer.enabled = false;
-		((Transform)transform.Find("L2")).renderer.enabled = true;
-		((Transform)transform.Find("P")).renderer.enabled = false;
-		((Transform)transform.Find("P2")).renderer.enabled = true;
+		transform.Find("L").renderer.enabled = false;
+		transform.Find("L2").renderer.enabled = true;
+		transform.Find("P").renderer.enabled = false;
+		transform.Find("P2").renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		((Transform)transform.Find("L2")).renderer.enabled = false;
-		((Transform)transform.Find("L3")).renderer.enabled = true;
-		((Transform)transform.Find("P2")).renderer.enabled = false;
-		((Transform)transform.Find("P3")).renderer.enabled = true;
+		transform.Find("L2").renderer.enabled = false;
+		transform.Find("L3").renderer.enabled = true;
+		transform.Find("P2").renderer.enabled = false;
+		transform.Find("P3").renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		((Transform)transform.Find("L3")).renderer.enabled = false;
-		((Transform)transform.Find("L4")).renderer.enabled = true;
-		((Transform)transform.Find("P3")).renderer.enabled = false;
-		((Transform)transform.Find("P4")).renderer.enabled = true;
+		transform.Find("L3").renderer.enabled = false;
+		transform.Find("L4").renderer.enabled = true;
+		transform.Find("P3").renderer.enabled = false;
+		transform.Find("P4").renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		((Transform)transform.Find("L4")).renderer.enabled = false;
-		((Transform)transform.Find("L3")).renderer.enabled = true;
-		((Transform)transform.Find("P4")).renderer.enabled = false;
-		((Transform)transform.Find("P3")).renderer.enabled = true;
+		transform.Find("L4").renderer.enabled = false;
+		transform.Find("L3").renderer.enabled = true;
+		transform.Find("P4").renderer.enabled = false;
+		transform.Find("P3").renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		((Transform)transform.Find("L3")).renderer.enabled = false;
-		((Transform)transform.Find("L2")).renderer.enabled = true;
-		((Transform)transform.Find("P3")).renderer.enabled = false;
-		((Transform)transform.Find("P2")).renderer.enabled = true;
+		transform.Find("L3").renderer.enabled = false;
+		transform.Find("L2").renderer.enabled = true;
+		transform.Find("P3").renderer.enabled = false;
+		transform.Find("P2").renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		((Transform)transform.Find("L2")).renderer.enabled = false;
-		((Transform)transform.Find("L")).renderer.enabled = true;
-		((Transform)transform.Find("P2")).renderer.enabled = false;
-		((Transform)transform.Find("P")).renderer.enabled = true;
+		transform.Find("L2").renderer.enabled = false;
+		transform.Find("L").renderer.enabled = true;
+		transform.Find("P2").renderer.enabled = false;
+		transform.Find("P").renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
 		}
 	}
@@ -548,35 +545,35 @@ public class AI : MonoBehaviour
 	{
 		while(true)
 		{
-		((Transform)transform.Find("LT")).renderer.enabled = false;
-		((Transform)transform.Find("LT2")).renderer.enabled = true;
-		((Transform)transform.Find("PT")).renderer.enabled = false;
-		((Transform)transform.Find("PT2")).renderer.enabled = true;
+		transform.Find("LT").renderer.enabled = false;
+		transform.Find("LT2").renderer.enabled = true;
+		transform.Find("PT").renderer.enabled = false;
+		transform.Find("PT2").renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		((Transform)transform.Find("LT2")).renderer.enabled = false;
-		((Transform)transform.Find("LT3")).renderer.enabled = true;
-		((Transform)transform.Find("PT2")).renderer.enabled = false;
-		((Transform)transform.Find("PT3")).renderer.enabled = true;
+		transform.Find("LT2").renderer.enabled = false;
+		transform.Find("LT3").renderer.enabled = true;
+		transform.Find("PT2").renderer.enabled = false;
+		transform.Find("PT3").renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		((Transform)transform.Find("LT3")).renderer.enabled = false;
-		((Transform)transform.Find("LT4")).renderer.enabled = true;
-		((Transform)transform.Find("PT3")).renderer.enabled = false;
-		((Transform)transform.Find("PT4")).renderer.enabled = true;
+		transform.Find("LT3").renderer.enabled = false;
+		transform.Find("LT4").renderer.enabled = true;
+		transform.Find("PT3").renderer.enabled = false;
+		transform.Find("PT4").renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		((Transform)transform.Find("LT4")).renderer.enabled = false;
-		((Transform)transform.Find("LT3")).renderer.enabled = true;
-		((Transform)transform.Find("PT4")).renderer.enabled = false;
-		((Transform)transform.Find("PT3")).renderer.enabled = true;
+		transform.Find("LT4").renderer.enabled = false;
+		transform.Find("LT3").renderer.enabled = true;
+		transform.Find("PT4").renderer.enabled = false;
+		transform.Find("PT3").renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		((Transform)transform.Find("LT3")).renderer.enabled = false;
-		((Transform)transform.Find("LT2")).renderer.enabled = true;
-		((Transform)transform.Find("PT3")).renderer.enabled = false;
-		((Transform)transform.Find("PT2")).renderer.enabled = true;
+		transform.Find("LT3").renderer.enabled = false;
+		transform.Find("LT2").renderer.enabled = true;
+		transform.Find("PT3").renderer.enabled = false;
+		transform.Find("PT2").renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		((Transform)transform.Find("LT2")).renderer.enabled = false;
-		((Transform)transform.Find("LT")).renderer.enabled = true;
-		((Transform)transform.Find("PT2")).renderer.enabled = false;
-		((Transform)transform.Find("PT")).renderer.enabled = true;
+		transform.Find("LT2").renderer.enabled = false;
+		transform.Find("LT").renderer.enabled = true;
+		transform.Find("PT2").renderer.enabled = false;
+		transform.Find("PT").renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
 		}
 	}
