@@ -5,8 +5,6 @@ public class Kamera : MonoBehaviour {
 	public GameObject info;
 	public GameObject opcje;
 	public GameObject ulepsz;
-	private float odleglosc;
-	private float Sodleglosc;
 	private int pauza;
 	public static float max;
 	private int poziom;
@@ -35,42 +33,34 @@ public class Kamera : MonoBehaviour {
 		{
 			// Przenosi elementy na dół żeby nie dało się ich zobaczyć
 			
-			float temp;
 			Vector3 pos;
 			
-			temp = GameObject.Find("Statystyki").transform.position.y + 10;
 			pos = GameObject.Find("Statystyki").transform.position;
-			pos.y = temp;
+			pos.y += 10;
 			GameObject.Find("Statystyki").transform.position = pos;
 			
-			temp = GameObject.Find("Ksiega").transform.position.y + 10;
 			pos = GameObject.Find("Ksiega").transform.position;
-			pos.y = temp;
+			pos.y += 10;
 			GameObject.Find("Ksiega").transform.position = pos;
 			
-			temp = GameObject.Find("Mlotek").transform.position.y + 10;
 			pos = GameObject.Find("Mlotek").transform.position;
-			pos.y = temp;
+			pos.y += 10;
 			GameObject.Find("Mlotek").transform.position = pos;
 			
-			temp = transform.Find("moneta").transform.position.y + 10;
 			pos = transform.Find("moneta").transform.position;
-			pos.y = temp;
+			pos.y += 10;
 			transform.Find("moneta").transform.position = pos;
 			
-			temp = transform.Find("mieso").transform.position.y + 10;
 			pos = transform.Find("mieso").transform.position;
-			pos.y = temp;
+			pos.y += 10;
 			transform.Find("mieso").transform.position = pos;
 			
-			temp = transform.Find("drzewo").transform.position.y + 10;
 			pos = transform.Find("drzewo").transform.position;
-			pos.y = temp;
+			pos.y += 10;
 			transform.Find("drzewo").transform.position = pos;
 
-			temp = transform.Find("x2").transform.position.y + 10;
 			pos = transform.Find("x2").transform.position;
-			pos.y = temp;
+			pos.y += 10;
 			transform.Find("x2").transform.position = pos;
 
 			interfejs.Ukryj();
@@ -93,42 +83,34 @@ public class Kamera : MonoBehaviour {
 		
 		// Przenosi elementy na swoje miejsce
 		
-		float temp;
 		Vector3 pos;
 		
-		temp = GameObject.Find("Statystyki").transform.position.y - 10;
 		pos = GameObject.Find("Statystyki").transform.position;
-		pos.y = temp;
+		pos.y -= 10;
 		GameObject.Find("Statystyki").transform.position = pos;
 		
-		temp = GameObject.Find("Ksiega").transform.position.y - 10;
 		pos = GameObject.Find("Ksiega").transform.position;
-		pos.y = temp;
+		pos.y -= 10;
 		GameObject.Find("Ksiega").transform.position = pos;
 		
-		temp = GameObject.Find("Mlotek").transform.position.y - 10;
 		pos = GameObject.Find("Mlotek").transform.position;
-		pos.y = temp;
+		pos.y -= 10;
 		GameObject.Find("Mlotek").transform.position = pos;
 		
-		temp = transform.Find("moneta").transform.position.y - 10;
 		pos = transform.Find("moneta").transform.position;
-		pos.y = temp;
+		pos.y -= 10;
 		transform.Find("moneta").transform.position = pos;
 		
-		temp = transform.Find("mieso").transform.position.y - 10;
 		pos = transform.Find("mieso").transform.position;
-		pos.y = temp;
+		pos.y -= 10;
 		transform.Find("mieso").transform.position = pos;
 		
-		temp = transform.Find("drzewo").transform.position.y - 10;
 		pos = transform.Find("drzewo").transform.position;
-		pos.y = temp;
+		pos.y -= 10;
 		transform.Find("drzewo").transform.position = pos;
 
-		temp = transform.Find("x2").transform.position.y - 10;
 		pos = transform.Find("x2").transform.position;
-		pos.y = temp;
+		pos.y -= 10;
 		transform.Find("x2").transform.position = pos;
 		
 		Destroy(GameObject.Find("Menu(Clone)"));

@@ -41,23 +41,19 @@ public class Panel : MonoBehaviour {
 		polowa.transform.localScale = new Vector2(1.2f, 1.08f);
 		
 		if(PlayerPrefs.GetInt("poziom") <= 1) {
-			int x = -35;
 			Vector3 pos = GameObject.Find("Baza").transform.position;
-			pos.x = x;
+			pos.x = -35;
 			GameObject.Find("Baza").transform.position = pos;
-			x = 35;
 			pos = GameObject.Find("BazaWrog").transform.position;
-			pos.x = x;
+			pos.x = 35;
 			GameObject.Find("BazaWrog").transform.position = pos;
 		}
 		else {
-			float x = -52.5f;
 			Vector3 pos = GameObject.Find("Baza").transform.position;
-			pos.x = x;
+			pos.x = -52.5f;
 			GameObject.Find("Baza").transform.position = pos;
-			x = 52.5f;
 			pos = GameObject.Find("BazaWrog").transform.position;
-			pos.x = x;
+			pos.x = 52.5f;
 			GameObject.Find("BazaWrog").transform.position = pos;
 		}
 		skrocenie -= skrocenie*PlayerPrefs.GetFloat("odnowienie");

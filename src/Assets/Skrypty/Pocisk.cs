@@ -17,8 +17,7 @@ public class Pocisk : MonoBehaviour {
 		else {
 			wrogaBaza = GameObject.Find("Baza").transform;
 			Quaternion rot = transform.rotation;
-			int euelar = 180;
-			rot *= Quaternion.Euler(0, 0, euelar);
+			rot *= Quaternion.Euler(0, 0, 180);
 			transform.rotation = rot;
 		}
 		wrog = ZnajdzWroga();
