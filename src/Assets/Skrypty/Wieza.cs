@@ -79,7 +79,7 @@ public class Wieza : MonoBehaviour {
         float posY = 0;
         kolejnyAtak = true;
         float volume = 1 - Vector2.Distance(transform.position, GameObject.Find("Kamera").transform.position) * 0.05f;
-        if (!(volume >= 0)) volume = 0;
+        if (volume < 0) volume = 0;
 
         if (liczba == 1) {
             posX = 0.35f;
@@ -110,17 +110,17 @@ public class Wieza : MonoBehaviour {
     }
 
     public virtual GameObject ZnajdzWroga() {
-        GameObject[] wrog;
+        GameObject[] wrogowie;
 
         if (!wrogi)
-            wrog = GameObject.FindGameObjectsWithTag("Wrog");
+            wrogowie = GameObject.FindGameObjectsWithTag("Wrog");
         else
-            wrog = GameObject.FindGameObjectsWithTag("Player");
+            wrogowie = GameObject.FindGameObjectsWithTag("Player");
         GameObject najblizszy = null;
         float minDistance = Mathf.Infinity;
         Vector3 poz = transform.position;
 
-        foreach (var go in wrog) {
+        foreach (var go in wrogowie) {
             if (go.name == "Pocisk" || (!wrogi && transform.position.x - go.transform.position.x > 0) || (wrogi && transform.position.x - go.transform.position.x < 0)) {
                 continue;
             }

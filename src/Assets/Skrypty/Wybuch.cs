@@ -16,13 +16,9 @@ public class Wybuch : MonoBehaviour {
     }
 
     public virtual void Update() {
-        float temp = transform.localScale.x + rozmiar * Time.timeScale;
         Vector3 wartosc = transform.localScale;
-        wartosc.x = temp;
-        transform.localScale = wartosc;
-        temp = transform.localScale.y + rozmiar * Time.timeScale;
-        wartosc = transform.localScale;
-        wartosc.y = temp;
+        wartosc.x += rozmiar * Time.timeScale;
+        wartosc.y += rozmiar * Time.timeScale;
         transform.localScale = wartosc;
     }
 

@@ -4,19 +4,15 @@ using UnityEngine;
 public class WybuchArmatni : MonoBehaviour {
     public virtual void Start() {
         gameObject.name = "Pocisk";
-        float temp = 0.85f - Vector2.Distance(transform.position, GameObject.Find("Kamera").transform.position) * 0.03f;
-        if (temp > 0) ((Audio) transform.Find("eksplozja").GetComponent(typeof(Audio))).Wlacz(temp);
+        float volume = 0.85f - Vector2.Distance(transform.position, GameObject.Find("Kamera").transform.position) * 0.03f;
+        if (volume > 0) ((Audio) transform.Find("eksplozja").GetComponent(typeof(Audio))).Wlacz(volume);
         StartCoroutine(Zniszcz());
     }
 
     public virtual void Update() {
-        float temp = transform.localScale.x + 0.24f * Time.timeScale;
         Vector3 wartosc = transform.localScale;
-        wartosc.x = temp;
-        transform.localScale = wartosc;
-        temp = transform.localScale.y + 0.24f * Time.timeScale;
-        wartosc = transform.localScale;
-        wartosc.y = temp;
+        wartosc.x += 0.24f * Time.timeScale;
+        wartosc.y += 0.24f * Time.timeScale;
         transform.localScale = wartosc;
     }
 

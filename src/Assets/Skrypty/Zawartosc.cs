@@ -6,13 +6,13 @@ public class Zawartosc : MonoBehaviour {
     public virtual void Start() {
         if (liczba == 0) {
             foreach (Transform child in transform) {
-                int loop = ((Interfejs) child.GetComponent(typeof(Interfejs))).liczba;
-                if (loop > 0 && (loop > PlayerPrefs.GetInt("poziom") + 1)) {
+                int numer = ((Interfejs) child.GetComponent(typeof(Interfejs))).liczba;
+                if (numer > 0 && (numer > PlayerPrefs.GetInt("poziom") + 1)) {
                     Vector3 wartosc = child.position;
                     wartosc.y = 10;
                     child.position = wartosc;
                 }
-                if (loop < 0 && (loop < (PlayerPrefs.GetInt("poziom") + 1) * -1)) {
+                if (numer < 0 && (numer < (PlayerPrefs.GetInt("poziom") + 1) * -1)) {
                     Vector3 wartosc = child.position;
                     wartosc.y = 10;
                     child.position = wartosc;
@@ -21,9 +21,9 @@ public class Zawartosc : MonoBehaviour {
         }
         if (liczba == 1) {
             foreach (Transform child in transform) {
-                var loop = ((Interfejs) child.GetComponent(typeof(Interfejs))).liczba;
-                loop = (loop - 8) * 4;
-                if (loop > PlayerPrefs.GetInt("poziom") + 1) {
+                var numer = ((Interfejs) child.GetComponent(typeof(Interfejs))).liczba;
+                numer = (numer - 8) * 4;
+                if (numer > PlayerPrefs.GetInt("poziom") + 1) {
                     Vector3 wartosc = child.position;
                     wartosc.y = 10;
                     child.position = wartosc;
@@ -32,9 +32,9 @@ public class Zawartosc : MonoBehaviour {
         }
         if (liczba == 2) {
             foreach (Transform child in transform) {
-                var loop = ((Interfejs) child.GetComponent(typeof(Interfejs))).liczba;
-                loop = loop * 4 + 1;
-                if (loop > PlayerPrefs.GetInt("poziom") + 1) {
+                var numer = ((Interfejs) child.GetComponent(typeof(Interfejs))).liczba;
+                numer = numer * 4 + 1;
+                if (numer > PlayerPrefs.GetInt("poziom") + 1) {
                     Vector3 wartosc = child.position;
                     wartosc.y = 10;
                     child.position = wartosc;
