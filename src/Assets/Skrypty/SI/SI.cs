@@ -78,7 +78,7 @@ public class SI : MonoBehaviour
 			y += 0.5f;
 		}
 
-		float[] wylosowane = new float[13];
+		int[] wylosowane = new int[13];
 		int licznik = 0;
 		while(licznik < ilosc)
 		{
@@ -100,7 +100,7 @@ public class SI : MonoBehaviour
 			if(i % 2 == 0) obiekt = magia;
 			if(i % 3 == 0) obiekt = dzialo;
 			if(i == 0) obiekt = wieza;
-			Instantiate(obiekt, new Vector2(Random.Range(16f, 19f), pozycje[(int) wylosowane[i]]), Quaternion.Euler(0, 0, 5));
+			Instantiate(obiekt, new Vector2(Random.Range(16f, 19f), pozycje[wylosowane[i]]), Quaternion.Euler(0, 0, 5));
 		}
 	}
 	
@@ -307,25 +307,25 @@ public class SI : MonoBehaviour
 	public virtual Vector2 Losuj()
 	{
 	float odsuniecie = 1.7f;
-	float minx1 = 0;
-	float maxx1 = 0;
+	float minx = 0;
+	float maxx = 0;
 
 	if(typ == 1)
 		{
-			minx1 = 20;
-			maxx1 = (Kamera.max-20) * 0.35f + 20;
+			minx = 20;
+			maxx = (Kamera.max-20) * 0.35f + 20;
 		}
 
 	if(typ == 2)
 		{
-			minx1 = (Kamera.max-20) * 0.35f  + 20;
-			maxx1 = (Kamera.max-20) * 0.75f  + 20;
+			minx = (Kamera.max-20) * 0.35f  + 20;
+			maxx = (Kamera.max-20) * 0.75f  + 20;
 		}
 
 	if(typ == 3)
 		{
-			minx1 = (Kamera.max-20) * 0.75f  + 20;
-			maxx1 = (Kamera.max-20) * 1.1f  + 20;
+			minx = (Kamera.max-20) * 0.75f  + 20;
+			maxx = (Kamera.max-20) * 1.1f  + 20;
 		}
 
 	if(this.budynek == "farma") odsuniecie = 1;
@@ -335,19 +335,19 @@ public class SI : MonoBehaviour
 
 	while(true)
 	{
-		int odleglosc = 0;
-		Vector2 wektor = new Vector2(Random.Range(minx1, maxx1), Random.Range(miny, maxy));
+		int oddalone = 0;
+		Vector2 wektor = new Vector2(Random.Range(minx, maxx), Random.Range(miny, maxy));
 
 		foreach(GameObject budynek in GameObject.FindGameObjectsWithTag("Wrog") )
 			if(budynek.name == "BudynekWroga" || budynek.name == "BazaWrog" || budynek.name == "BudowlaWroga")
 		{
-			float odleglosc1 = Vector2.Distance(budynek.transform.position, wektor);
+			float odleglosc = Vector2.Distance(budynek.transform.position, wektor);
 			
-			if(odleglosc1 >=  odsuniecie)
-				odleglosc ++;
+			if(odleglosc >=  odsuniecie)
+				oddalone ++;
 		}
 		
-		if(odleglosc >= budynki)
+		if(oddalone >= budynki)
 		{
 			return wektor;
 		}
