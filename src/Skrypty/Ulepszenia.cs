@@ -29,13 +29,13 @@ public class Ulepszenia : MonoBehaviour
 	public virtual void Zdrowie()
 	{
 		komunikat.text = "";
-		float x = PlayerPrefs.GetFloat("zdrowie") * 2000 + 100;
-		if(punkty >= x)
+		float koszt = PlayerPrefs.GetFloat("zdrowie") * 2000 + 100;
+		if(punkty >= koszt)
 		{
-			punkty = (int)(punkty - x);
+			punkty = (int)(punkty - koszt);
 			PlayerPrefs.SetInt("punkty", punkty);
-			float kk = PlayerPrefs.GetFloat("zdrowie") + 0.01f;
-			PlayerPrefs.SetFloat("zdrowie", kk);
+			float wartosc = PlayerPrefs.GetFloat("zdrowie") + 0.01f;
+			PlayerPrefs.SetFloat("zdrowie", wartosc);
 			GameObject.Find("Audio/klik").audio.Play();
 		}
 		else
@@ -49,13 +49,13 @@ public class Ulepszenia : MonoBehaviour
 	public virtual void Pancerz()
 	{
 		komunikat.text = "";
-		float x = PlayerPrefs.GetFloat("pancerz") * 8000 + 100;
-		if(punkty >= x)
+		float koszt = PlayerPrefs.GetFloat("pancerz") * 8000 + 100;
+		if(punkty >= koszt)
 		{
-			punkty = (int)(punkty - x);
+			punkty = (int)(punkty - koszt);
 			PlayerPrefs.SetInt("punkty", punkty);
-			float kk = PlayerPrefs.GetFloat("pancerz") + 0.0025f;
-			PlayerPrefs.SetFloat("pancerz", kk);
+			float wartosc = PlayerPrefs.GetFloat("pancerz") + 0.0025f;
+			PlayerPrefs.SetFloat("pancerz", wartosc);
 			GameObject.Find("Audio/klik").audio.Play();
 		}
 		else
@@ -69,13 +69,13 @@ public class Ulepszenia : MonoBehaviour
 	public virtual void Obrazenia()
 	{
 		komunikat.text = "";
-		float x = PlayerPrefs.GetFloat("obrazenia") * 5000 + 100;
-		if(punkty >= x)
+		float koszt = PlayerPrefs.GetFloat("obrazenia") * 5000 + 100;
+		if(punkty >= koszt)
 		{
-			punkty = (int)(punkty - x);
+			punkty = (int)(punkty - koszt);
 			PlayerPrefs.SetInt("punkty", punkty);
-			float kk = PlayerPrefs.GetFloat("obrazenia") + 0.004f;
-			PlayerPrefs.SetFloat("obrazenia", kk);
+			float wartosc = PlayerPrefs.GetFloat("obrazenia") + 0.004f;
+			PlayerPrefs.SetFloat("obrazenia", wartosc);
 			GameObject.Find("Audio/klik").audio.Play();
 		}
 		else
@@ -95,13 +95,13 @@ public class Ulepszenia : MonoBehaviour
 			komunikat.text = "Maxed out!";
 			return;
 		}
-		float x = PlayerPrefs.GetFloat("odnowienie") * 2000 + 100;
-		if(punkty >= x)
+		float koszt = PlayerPrefs.GetFloat("odnowienie") * 2000 + 100;
+		if(punkty >= koszt)
 		{
-			punkty = (int)(punkty - x);
+			punkty = (int)(punkty - koszt);
 			PlayerPrefs.SetInt("punkty", punkty);
-			float kk = PlayerPrefs.GetFloat("odnowienie") + 0.01f;
-			PlayerPrefs.SetFloat("odnowienie", kk);
+			float wartosc = PlayerPrefs.GetFloat("odnowienie") + 0.01f;
+			PlayerPrefs.SetFloat("odnowienie", wartosc);
 			GameObject.Find("Audio/klik").audio.Play();
 		}
 		else

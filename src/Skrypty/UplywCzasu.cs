@@ -4,8 +4,7 @@ using System.Collections;
 [System.Serializable]
 public class UplywCzasu : MonoBehaviour
 {
-	private bool zakonczono;
-	public UplywCzasu() { zakonczono = true; }
+	private bool zakonczono = true;
 	
 	// Update is called once per frame
 	public virtual void Update ()

@@ -20,14 +20,14 @@ public class Dane : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 		int ilosc = Input.touchCount; //ilosc aktualnych dotkniec ekranu, kazde jest jako osobna zmienna w tablicy
-		Informacje tekst = null; //skrypt do zmiany jednostek/budynkow
+		Informacje informacje = null; //skrypt do zmiany jednostek/budynkow
 		Ulepszenia ulepsz = null; //skrypt ulepszen
 		for(int i = 0; i < ilosc; i++){
 			Touch touch = Input.GetTouch(i); //pobiera aktualne dotkniecie
 			
 			if(guiText.HitTest(touch.position) && touch.phase == TouchPhase.Began) { //jezeli dotkniecie jest w buton oraz nastepuje odrazu wcisniecie
 				if(liczba == 5 || liczba == 6 || liczba == 7 || liczba == 8){//jezeli dotyczy zmiany jednostek/budynkow
-					tekst = (Informacje)GameObject.Find ("Informacje(Clone)").GetComponent (typeof(Informacje));//znajduje skrypt do zmiany jednostek/budynkow
+					informacje = (Informacje)GameObject.Find ("Informacje(Clone)").GetComponent (typeof(Informacje));//znajduje skrypt do zmiany jednostek/budynkow
 				}
 				if(liczba == 10 || liczba == 11 || liczba == 12 || liczba == 13){//jezeli dotyczy ulepszen
 					ulepsz = (Ulepszenia)GameObject.Find ("Ulepszenia(Clone)").GetComponent (typeof(Ulepszenia));//znajduje skrypt ulepszen
@@ -51,16 +51,16 @@ public class Dane : MonoBehaviour
 					Krew();
 				}
 				if(liczba == 5){ //wlaczanie budynkow
-					tekst.Budynki();
+					informacje.Budynki();
 				}
 				if(liczba == 6){ //wlaczanie jednostek
-					tekst.Jednostki();
+					informacje.Jednostki();
 				}
 				if(liczba == 7){ //poprzednia jednoska
-					tekst.Poprzedni();
+					informacje.Poprzedni();
 				}
 				if(liczba == 8){ //nastepna jednoska
-					tekst.Nastepny();
+					informacje.Nastepny();
 				}
 				if(liczba == 9){ //rozpoczecie ulepszen
 					kamera.Ulepszenia();

@@ -11,7 +11,7 @@ public class Informacje : MonoBehaviour
 	// Use this for initialization
 	void Start () {
 		kamera = GameObject.Find ("Kamera").transform; //znalezienie transformu kamery
-		Transform budynek = transform.Find ("Budynki").transform; //znalezienie budynku w przestrzeni obiektu Informacji
+		Transform budynek = transform.Find ("Budynki"); //znalezienie budynku w przestrzeni obiektu Informacji
 		budynek.position = new Vector3(kamera.position.x-6,budynek.position.y,budynek.position.z);//ustawienie budynku poza polem gry, chowany za kamere
 
 		Tekst(); // ustawianie textu
@@ -273,11 +273,11 @@ public class Informacje : MonoBehaviour
 			tekst.text = nazwa+"\nHealth: "+hp+"\nArmor: "+pancerz+"\nDamage: "+dmg+ //wyswietlanie textu jednostki
 					"\nAttack Speed: "+cena1+"\nMovment Speed: "+cena2+"\nAbilities:\n"+umiejeteczka;
 		}
-		for(int i=0; i < transform.Find ("Budynki").transform.childCount;i++){ //wlanczanie/wylaczanie budynkow
-			if(transform.Find ("Budynki").transform.GetChild(i).gameObject.name == anim){ //wlaczanie danego budynku
-				transform.Find ("Budynki").transform.GetChild(i).gameObject.renderer.enabled = true;
+		for(int i=0; i < transform.Find ("Budynki").childCount;i++){ //wlanczanie/wylaczanie budynkow
+			if(transform.Find ("Budynki").GetChild(i).gameObject.name == anim){ //wlaczanie danego budynku
+				transform.Find ("Budynki").GetChild(i).gameObject.renderer.enabled = true;
 			}else{
-				transform.Find ("Budynki").transform.GetChild(i).gameObject.renderer.enabled = false;//wylaczanie budynkow niepotrzebnych
+				transform.Find ("Budynki").GetChild(i).gameObject.renderer.enabled = false;//wylaczanie budynkow niepotrzebnych
 			}
 		}
 	}

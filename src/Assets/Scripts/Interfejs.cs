@@ -182,8 +182,8 @@ public class Interfejs : MonoBehaviour
 		Vector3 wieza = GameObject.Find ("Baza").transform.position; //pozycja bazy
 		Vector3 temp = dotyk - wieza; //odeleglosc miedzy baza a miejscem dotknieciem
 		//oblicza r dla wektora y,x, z rad robi to w stopnie
-		float dzialo = Mathf.Atan2(temp.y, temp.x)*Mathf.Rad2Deg; //rad na stopnie
-		Quaternion kwaternion = Quaternion.AngleAxis(dzialo, Vector3.forward); //Tworzy rotacje rotuj wzdluz osi z stopnie a i b (kwaternion) i obrocona w przestrzeni
+		float kat = Mathf.Atan2(temp.y, temp.x)*Mathf.Rad2Deg; //rad na stopnie
+		Quaternion kwaternion = Quaternion.AngleAxis(kat, Vector3.forward); //Tworzy rotacje rotuj wzdluz osi z stopnie a i b (kwaternion) i obrocona w przestrzeni
 		GameObject clone = (GameObject)Instantiate(budynek,new Vector2(wieza.x,wieza.y), Quaternion.identity); //Tworzy czar w miejscu bazy
 		clone.transform.rotation = Quaternion.Slerp(clone.transform.rotation,kwaternion, 360); //odrotowanie czaru mozliwe 360 stopni pelna rotacja, zmieniać przez predefinicje
 	}	
